@@ -7,7 +7,7 @@ public class GameManager : MonoBehaviour {
 
     public  GameObject brush;
 
-    Color currentColor;
+    Color currentColor = Color.white;
 
     AudioSource audioSource;
 
@@ -39,8 +39,6 @@ public class GameManager : MonoBehaviour {
             return;
         }
 
-        // currentColor starts as default Color (0,0,0,0), so a part tapped before any swatch turns
-        // transparent.
         if (hit.collider.tag == "BrushColor")
         {
             Debug.Log("sad");
