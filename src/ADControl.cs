@@ -15,6 +15,11 @@ public class ADControl : MonoBehaviour
     Coroutine cor = null;
     private void Awake() 
     {
+        if (Instance != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
         Instance = this;
         DontDestroyOnLoad(gameObject);
     }
@@ -90,10 +95,15 @@ public class ADControl : MonoBehaviour
         }
         else
         {
-            // cor stops a second loader from starting; it is cleared only after the ad shows.
+            // cor stops a second loader from starting; while one waits, the ad is asked for again,
+            // so a load that failed is retried.
             if (cor == null)
             {
                 cor = StartCoroutine(LoadAD());
+            }
+            else
+            {
+                example.LoadExpressInterstitialAd();
             }
         }
     }
