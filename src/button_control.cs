@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class button_control : MonoBehaviour
 {
-    GameObject[] color_;
+    GameObject[] imageParts;
     public GameObject Settings_pnl;
     GameObject sound;
     public GameObject sound_on;
@@ -12,17 +12,17 @@ public class button_control : MonoBehaviour
     void Start()
     {
          // Parts are gathered once here, so clean only resets parts present at Start.
-         color_ = GameObject.FindGameObjectsWithTag("ImagePart");
+         imageParts = GameObject.FindGameObjectsWithTag("ImagePart");
         sound = GameObject.Find("sound");
-        Debug.Log(color_.Length);
+        Debug.Log(imageParts.Length);
     }
     public void clean()
     {
-        Debug.Log(color_.Length);
+        Debug.Log(imageParts.Length);
         // The picture still clears when no interstitial is ready, because ShowInnerAD only starts
         // a loader.
         ADControl.Instance.ShowInnerAD();
-        foreach (var item in color_)
+        foreach (var item in imageParts)
         {
             if (item.GetComponent<SpriteRenderer>().color != Color.white)
             {
