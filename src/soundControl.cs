@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class soundControl : MonoBehaviour
 {
-    private static soundControl obje;
+    private static soundControl instance;
     /// <summary>
     /// The first instance survives scene loads; any later copy destroys its own GameObject.
     /// </summary>
     void Awake()
     {
-        if (obje == null)
+        if (instance == null)
         {
-            obje = this;
+            instance = this;
             DontDestroyOnLoad(this);
         }
         else
         {
-            if (this != obje)
+            if (this != instance)
             {
                 Destroy(this.gameObject);
             }
