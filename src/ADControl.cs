@@ -12,7 +12,7 @@ public class ADControl : MonoBehaviour
     [SerializeField] private Example example;
     private float time;
     public static ADControl Instance;
-    Coroutine cor = null;
+    Coroutine loader = null;
     private void Awake() 
     {
         if (Instance != null)
@@ -95,11 +95,11 @@ public class ADControl : MonoBehaviour
         }
         else
         {
-            // cor stops a second loader from starting; while one waits, the ad is asked for again,
-            // so a load that failed is retried.
-            if (cor == null)
+            // A running loader stops a second one from starting; while it waits, the ad is asked for
+            // again, so a load that failed is retried.
+            if (loader == null)
             {
-                cor = StartCoroutine(LoadAD());
+                loader = StartCoroutine(LoadAD());
             }
             else
             {
@@ -117,6 +117,6 @@ public class ADControl : MonoBehaviour
         }
         example.ShowExpressInterstitialAd();
         example.haveInterAD = false;
-        cor = null;
+        loader = null;
     }
 }
