@@ -26,7 +26,7 @@ public class ADControl : MonoBehaviour
     private void Start()
     {
         StartCoroutine(LoadIntersAD());
-        StartCoroutine(LoadInterAndRewardAd());
+        StartCoroutine(LoadRewardAds());
     }
     void Update()
     {
@@ -69,7 +69,7 @@ public class ADControl : MonoBehaviour
         example.ShowExpressBannerAd();
         example.haveBannerAD = false;
     }
-    IEnumerator LoadInterAndRewardAd()
+    IEnumerator LoadRewardAds()
     {
         while (!example.Success)
         {
