@@ -20,7 +20,7 @@ public class GameManager : MonoBehaviour {
 
     void Update()
     {
-        Position = (Camera.main.ScreenToWorldPoint(Input.mousePosition));
+        Position = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         Position.z = -5;
 
         if (Input.GetMouseButtonDown(0))
